@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Anahtarparkur : MonoBehaviour
+{
+    public GameObject kapi;
+
+
+
+    public void OnTriggerEnter(Collider collider)
+    {
+        // The key fires once: it opens the door, then disables itself.
+        if (collider.gameObject.tag == "Player")
+        {
+            GetComponent<AudioSource>().Play();
+            kapi.SetActive(false);
+            gameObject.SetActive(false);
+        }
+    }
+
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+#pragma warning disable 219
+#pragma warning disable 642
+#pragma warning disable 162
+#pragma warning disable 168
+
+[System.Serializable]
+public class Menu : MonoBehaviour
+{
+	public Animator AnimatorAnaMenu;
+	
+	public Animator AnimatorHaritaSecme;
+	
+	/// <summary>
+	/// Both animators are frozen until a release lands on the object named "Oyna".
+	/// </summary>
+	public virtual  void  Start ()
+	{
+		this.AnimatorAnaMenu.speed = (float) 0;
+		this.AnimatorHaritaSecme.speed = (float) 0;
+	}
+	
+	public virtual  void  Update ()
+	{
+		RaycastHit hit = new RaycastHit();
+		Ray touch = Camera.main.ScreenPointToRay(Input.mousePosition);
+		// Casts up to 10000 units from the main camera through the pointer, so only objects with
+		// colliders respond.
+		if ( Physics.Raycast(touch, out hit, (float) 10000) )
+		{
+			if ( Input.GetMouseButtonUp(0) )
+			{
+				if ( hit.transform.name == "Oyna" )
+				{
+					print("a");
+					this.AnimatorAnaMenu.speed = (float) 1;
+					this.AnimatorHaritaSecme.speed = (float) 1;
+				}
+			}
+		}
+	}
+}

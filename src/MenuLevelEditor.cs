@@ -1,0 +1,52 @@
+using UnityEngine;
+#pragma warning disable 219
+#pragma warning disable 642
+#pragma warning disable 162
+#pragma warning disable 168
+
+[System.Serializable]
+public class MenuLevelEditor : MonoBehaviour
+{
+	[System.NonSerialized]
+	public static  int selectedLevel = (int) 0;
+	
+	public Camera camgui;
+	
+	public string lvstr;
+	
+	private bool jk;
+	
+	public virtual  void  Start ()
+	{
+		this.jk = false;
+		if ( !PlayerPrefs.HasKey("level") )
+		{
+			PlayerPrefs.SetInt("level",(int) 0);
+		}
+	}
+	
+	/// <summary>
+	/// Rejects z beyond one past the last finished level of the active mode. For example, parkc = 2
+	/// allows 0..3. An accepted pick raises selected, which EventCaller.Update turns into a scene
+	/// load.
+	/// </summary>
+	public virtual  void  getlevel (int z)
+	{
+		if ( Parkur.pb )
+		{
+			if ( z > PlayerPrefs.GetInt("parkur1") + 1 )
+			{
+				return;
+			}
+		}
+		if ( !Parkur.pb )
+		{
+			if ( z > PlayerPrefs.GetInt("parkc") + 1 )
+			{
+				return;
+			}
+		}
+		MenuLevelEditor.selectedLevel = (int) z;
+		EventCaller.selected = true;
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Parkurcan : MonoBehaviour {
+
+    public static bool pdok;
+    // Use this for initialization
+    void Start ()
+    {
+        pdok = false;
+       	
+	}
+    
+    /// <summary>
+    /// Enter and Stay both set pdok, and only Exit clears it; with several such obstacles, leaving
+    /// any one clears the static flag for all.
+    /// </summary>
+    void OnCollisionEnter(Collision col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            pdok = true;
+        }
+    }
+
+    void OnCollisionStay(Collision col1)
+    {
+        if (col1.gameObject.tag == "Player")
+        {
+            pdok = true;
+        }
+    }
+    void OnCollisionExit(Collision col2)
+    {
+        if (col2.gameObject.tag == "Player")
+        {
+            pdok = false;
+        }
+    }
+
+   
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Renk : MonoBehaviour {
+
+    public static int r;
+    public Color[] renkler;
+    public Camera camgui;
+    public string renkstr;
+    public Material[] carmat;
+
+	void Start () {
+
+        // Defaults to the first colour, so r must stay a valid index into renkler.
+        if(!PlayerPrefs.HasKey("renkr"))
+        {
+            PlayerPrefs.SetInt("renkr", 0);
+        }
+
+        r = PlayerPrefs.GetInt("renkr");
+        carmat[ad.renkmat].color = renkler[r];
+	}
+	
+	void Update ()
+    {
+	
+	}
+
+    public void renk(int rk)
+    {
+        PlayerPrefs.SetInt("renkr",rk);
+        // Saves the choice before applying it, so the next Start restores this colour.
+        carmat[ad.renkmat].SetColor("_Color", renkler[rk]);
+    }
+}
