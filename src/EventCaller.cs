@@ -231,7 +231,7 @@ public class EventCaller : MonoBehaviour
 	public virtual  void  OnSoundToggled ()
 	{
 		int ases = 0;
-		ases = (int) ((this.soundcheck.isOn) ? 0 : 1);
+		ases = (int) ((this.soundcheck.isOn) ? 1 : 0);
 		PlayerPrefs.SetInt("sound",ases);
 	}
 	

@@ -21,7 +21,7 @@ public class ParkManager : MonoBehaviour {
 
     void Update()
     {
-        if (PSon.sensoron && PSArka.sensorarka)
+        if (FrontSensorTrigger.sensoron && PSArka.sensorarka)
         {
             // Fires once per park: Time.timeScale is set to 0 below and both flags latch true, so
             // later frames skip this block until xz clears z and Start resets parketti.

@@ -43,7 +43,7 @@ public class Parkur : MonoBehaviour {
         StartCoroutine(cpba());
         if (pb)
         {
-            g = MenuLevelEditor.i;
+            g = MenuLevelEditor.selectedLevel;
         }
     }
     IEnumerator cpba()
@@ -59,16 +59,16 @@ public class Parkur : MonoBehaviour {
         }
 
         // Stores the current index before advancing it.
-        PlayerPrefs.SetInt("parkur1", MenuLevelEditor.i);
+        PlayerPrefs.SetInt("parkur1", MenuLevelEditor.selectedLevel);
 
-        MenuLevelEditor.i++;
+        MenuLevelEditor.selectedLevel++;
     }
     void Update()
     {
         if (pb)
         {
             // g indexes parkurlar and must be below its length; in pb mode it comes from
-            // MenuLevelEditor.i at Start.
+            // MenuLevelEditor.selectedLevel at Start.
             parkurlar[g].gameObject.SetActive(true);
             arabacan.enabled = true;
             arabacan.fillAmount = arabafilled;

@@ -17,7 +17,7 @@ public class Renk : MonoBehaviour {
         }
 
         r = PlayerPrefs.GetInt("renkr");
-        carmat[ad.renkmat].color = renkler[r];
+        carmat[CarSelector.renkmat].color = renkler[r];
 	}
 	
 	void Update ()
@@ -29,6 +29,6 @@ public class Renk : MonoBehaviour {
     {
         PlayerPrefs.SetInt("renkr",rk);
         // Saves the choice before applying it, so the next Start restores this colour.
-        carmat[ad.renkmat].SetColor("_Color", renkler[rk]);
+        carmat[CarSelector.renkmat].SetColor("_Color", renkler[rk]);
     }
 }
