@@ -190,6 +190,14 @@ public static class Program
 
     static object Parse(string text, Type type)
     {
+        if (type.IsArray)
+        {
+            string[] items = text.Split(',');
+            Array array = Array.CreateInstance(type.GetElementType(), items.Length);
+            for (int i = 0; i < items.Length; i++)
+                array.SetValue(Parse(items[i], type.GetElementType()), i);
+            return array;
+        }
         if (type == typeof(Vector3) || type == typeof(Vector2))
         {
             string[] parts = text.Split(',');

@@ -371,10 +371,8 @@ public class LevelTests
     public void PrefsArraySyncSavesLoadsAndWipesTheArray()
     {
         Game.Load("Otopark");
-        Game.Do("add PrefsArraySync", "frames 1");
+        Game.Do("add PrefsArraySync", "set PrefsArraySync.SavedValues 1,2", "key s", "frames 1", "key a", "frames 1");
         PrefsArraySync sync = Game.Find<PrefsArraySync>();
-        sync.SavedValues = new[] { 1, 2 };
-        Game.Do("key s", "frames 1", "key a", "frames 1");
         Assert.Equal(new[] { 2, 3 }, sync.SavedValues);
         Game.Do("key d", "frames 1");
         Assert.Equal(new[] { 1, 2 }, sync.SavedValues);

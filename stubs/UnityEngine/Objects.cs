@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            foreach (GameObject go in Engine.objects.ToArray())
+            foreach (GameObject go in Engine.objects)
                 if (go.activeInHierarchy)
                 {
                     Component found = go.GetComponent(type);
