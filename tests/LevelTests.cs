@@ -76,9 +76,10 @@ public class LevelTests
     {
         Game.Play(0);
         Carscript car = Game.Find<Carscript>();
+        System.Func<float[]> lights = () => System.Array.ConvertAll(car.BackLights, light => light.intensity);
         Game.Do("click Carscript Firen1", "frames 1");
         Assert.Equal(car.BrakeTorque, car.FL.brakeTorque);
-        Assert.Equal(new float[] { 0, 0, 8, 8, 8, 8 }, System.Array.ConvertAll(car.BackLights, l => l.intensity));
+        Assert.Equal(new float[] { 0, 0, 8, 8, 8, 8 }, lights());
         Game.Do("click Carscript FirenR");
         Assert.Equal(0, car.FL.brakeTorque);
         Assert.Equal(0, car.BackLights[2].intensity);
@@ -86,9 +87,9 @@ public class LevelTests
         PlayerPrefs.SetInt("otovites", 1);
         Game.Do("click Carscript Firen1", "frames 1");
         Assert.Equal(-300, car.FL.motorTorque);
-        Assert.Equal(new float[] { 8, 8, 0, 0, 0, 0 }, System.Array.ConvertAll(car.BackLights, l => l.intensity));
+        Assert.Equal(new float[] { 8, 8, 0, 0, 0, 0 }, lights());
         Game.Do("set Carscript.FR.rpm 100", "frames 1");
-        Assert.Equal(new float[] { 0, 0, 8, 8, 8, 8 }, System.Array.ConvertAll(car.BackLights, l => l.intensity));
+        Assert.Equal(new float[] { 0, 0, 8, 8, 8, 8 }, lights());
 
         Game.Do("click Carscript Vites", "click Carscript Vites");
         Assert.True(car.isReversing);
