@@ -88,7 +88,7 @@ public static class Scenes
             GameObject obstacle = Box("Obstacle", courses[i], new Vector3(0, 0, 10));
             obstacle.AddComponent<Parkurcan>();
             Anahtarparkur key = Box("Key", courses[i], new Vector3(5, 0, 20)).AddComponent<Anahtarparkur>();
-            key.gameObject.AddComponent<AudioSource>();
+            key.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "key" };
             key.kapi = Box("Door", courses[i], new Vector3(0, 0, 30));
             ParkingSpot("End", courses[i], new Vector3(20 * i, 0, -60), 0);
         }

@@ -12,7 +12,7 @@ public class Anahtarparkur : MonoBehaviour
         // The key fires once: it opens the door, then disables itself.
         if (collider.gameObject.tag == "Player")
         {
-            GetComponent<AudioSource>().Play();
+            AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
             kapi.SetActive(false);
             gameObject.SetActive(false);
         }

@@ -370,13 +370,13 @@ public class Carscript : MonoBehaviour
         // are mirrored.
         float yaw = FL.steerAngle - FLtrans.localEulerAngles.z + steerOffset;
         FLtrans.localEulerAngles = new Vector3(FLtrans.localEulerAngles.x,
-                                                 FLtrans.localEulerAngles.y,
-                                                 yaw);
+                                                 yaw,
+                                                 FLtrans.localEulerAngles.z);
         
         yaw = FR.steerAngle - FRtrans.localEulerAngles.z-steerOffset;
         FRtrans.localEulerAngles = new Vector3(FRtrans.localEulerAngles.x,
-                                                 FRtrans.localEulerAngles.y,
-                                                 yaw);
+                                                 yaw,
+                                                 FRtrans.localEulerAngles.z);
 
 
          // 6 approximates 2π, so with the radius in metres this is roughly km/h. For example, r

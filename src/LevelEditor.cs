@@ -40,6 +40,10 @@ public class LevelEditor : MonoBehaviour
 	[System.NonSerialized]
 	public static  int currentLevelCount;
 	
+	private Vector3 startPosition;
+	
+	private Vector3 startAngles;
+	
 	private bool v;
 	
 	private bool z;
@@ -67,6 +71,8 @@ public class LevelEditor : MonoBehaviour
 			this.leveller[LevelEditor.levelIndex].gameObject.SetActive(true);
 			LevelEditor.currentLevelCount = LevelEditor.levelIndex;
 			this.currentcar = this.cars[CarSpawner.selectedCarIndex];
+			this.startPosition = this.currentcar.transform.position;
+			this.startAngles = this.currentcar.transform.eulerAngles;
 			// For levels above 1, the car goes 1 unit above the previous level's transform, with
 			// yaw 90 degrees past it. Levels 0 and 1 keep the car's scene position.
 			if ( MenuLevelEditor.selectedLevel > 1 )
@@ -141,11 +147,19 @@ public class LevelEditor : MonoBehaviour
 	
 	public virtual  void  restart ()
 	{
-		// Uses selectedLevel-1 as the index, so selectedLevel must be at least 1.
-		this.currentcar.transform.position = new Vector3(this.leveller[MenuLevelEditor.selectedLevel - 1].position.x, this.leveller[MenuLevelEditor.selectedLevel - 1].position.y + 1, this.leveller[MenuLevelEditor.selectedLevel - 1].position.z);
-		Vector3 carAngles = this.currentcar.transform.eulerAngles;
-		carAngles.y = this.leveller[MenuLevelEditor.selectedLevel - 1].eulerAngles.y + 90;
-		this.currentcar.transform.eulerAngles = carAngles;
+		// The first level has no previous spot, so the car goes back to where Start found it.
+		if ( MenuLevelEditor.selectedLevel < 1 )
+		{
+			this.currentcar.transform.position = this.startPosition;
+			this.currentcar.transform.eulerAngles = this.startAngles;
+		}
+		else
+		{
+			this.currentcar.transform.position = new Vector3(this.leveller[MenuLevelEditor.selectedLevel - 1].position.x, this.leveller[MenuLevelEditor.selectedLevel - 1].position.y + 1, this.leveller[MenuLevelEditor.selectedLevel - 1].position.z);
+			Vector3 carAngles = this.currentcar.transform.eulerAngles;
+			carAngles.y = this.leveller[MenuLevelEditor.selectedLevel - 1].eulerAngles.y + 90;
+			this.currentcar.transform.eulerAngles = carAngles;
+		}
 		// Clears the timer, sensor and parked flags so the retry starts without the previous
 		// attempt's state.
 		Timerkr.reset = true;

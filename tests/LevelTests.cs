@@ -130,6 +130,8 @@ public class LevelTests
         Game.Do("tilt 0.5", "frames 1");
         car = Game.Find<Carscript>();
         Assert.Equal(25, car.FR.steerAngle, 3);
+        Game.Do("frames 1");
+        Assert.Equal(25, car.FLtrans.localEulerAngles.y, 3);
         Assert.False(car.GetComponent<AndroidMode>().enabled || ((PCMode)car.GetComponent(typeof(PCMode))).enabled);
 
         PlayerPrefs.SetInt("sensor", 2);
@@ -255,7 +257,8 @@ public class LevelTests
         Assert.True(door.activeSelf);
         Game.Do("trigger enter Key Car0");
         Assert.False(door.activeSelf || key.activeSelf);
-        Assert.True(key.GetComponent<AudioSource>().isPlaying);
+        AudioSource sound = Game.Named("One shot audio").GetComponent<AudioSource>();
+        Assert.True(sound.isPlaying && sound.clip == key.GetComponent<AudioSource>().clip);
     }
 
     [Fact]
@@ -319,6 +322,14 @@ public class LevelTests
         Game.Do("click LevelEditor restart");
         Assert.Equal(editor.leveller[12].position + Vector3.up, car.position);
         Assert.False(FrontSensorTrigger.sensoron || PSArka.sensorarka || ParkManager.parketti);
+
+        Game.Load("Menu");
+        Game.Play(0);
+        car = Game.Named("Car0").transform;
+        Vector3 start = car.position;
+        car.position = new Vector3(500, 0, 500);
+        Game.Do("click LevelEditor restart");
+        Assert.Equal(start, car.position);
     }
 
     [Fact]

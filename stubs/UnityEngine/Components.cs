@@ -40,6 +40,15 @@ namespace UnityEngine
 
         public void Play() { isPlaying = true; }
         public void PlayOneShot(AudioClip oneShot, float volume) { isPlaying = true; }
+
+        /// <summary>Plays the clip from a new object, so the sound outlives its caller.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            AudioSource source = new GameObject("One shot audio").AddComponent<AudioSource>();
+            source.transform.position = position;
+            source.clip = clip;
+            source.Play();
+        }
     }
 
     public class Animation : Behaviour
