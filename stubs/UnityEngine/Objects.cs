@@ -24,10 +24,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            Transform root = target is Component ? ((Component)target).transform : ((GameObject)target).transform;
-            while (root.parent != null)
-                root = root.parent;
-            root.gameObject.kept = true;
+            Engine.Root(target is Component ? ((Component)target).gameObject : (GameObject)target).kept = true;
         }
 
         public static Object FindObjectOfType(Type type)
@@ -195,7 +192,7 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles
         {
-            get { return new Vector3(Mathf.Repeat(angles.x, 360), Mathf.Repeat(angles.y, 360), Mathf.Repeat(angles.z, 360)); }
+            get { return Normal(angles); }
             set { angles = value; }
         }
 
