@@ -40,11 +40,11 @@ public class EventCaller : MonoBehaviour
 	
 	public Text percentText;
 	
-	public int percentCount = (int) 0;
+	public int percentCount = 0;
 	
 	public Text oynsure;
 	
-	public int playedSeconds = (int) 0;
+	public int playedSeconds = 0;
 	
 	public Text topkupa;
 	
@@ -56,14 +56,14 @@ public class EventCaller : MonoBehaviour
 	
 	public Transform[] loadingscreenhints;
 	
-	public int loadint = (int) 0;
+	public int loadint = 0;
 	
 	[System.NonSerialized]
 	public static  bool selected;
 	
 	private bool birdahayardim;
 	
-	public int prev = (int) 0;
+	public int prev = 0;
 	
 	public virtual  void  Start ()
 	{
@@ -73,7 +73,7 @@ public class EventCaller : MonoBehaviour
 		// index always see a defined value.
 		if ( !PlayerPrefs.HasKey("lan") )
 		{
-			PlayerPrefs.SetInt("lan",(int) 0);
+			PlayerPrefs.SetInt("lan",0);
 		}
 		if ( this.language.value != PlayerPrefs.GetInt("lan") )
 		{
@@ -81,40 +81,40 @@ public class EventCaller : MonoBehaviour
 		}
 		if ( !PlayerPrefs.HasKey("oyunagiris") )
 		{
-			PlayerPrefs.SetInt("oyunagiris",(int) 0);
+			PlayerPrefs.SetInt("oyunagiris",0);
 		}
 		if ( !PlayerPrefs.HasKey("birdaha") )
 		{
-			PlayerPrefs.SetInt("birdaha",(int) 0);
+			PlayerPrefs.SetInt("birdaha",0);
 		}
 		if ( !PlayerPrefs.HasKey("saniye") )
 		{
-			PlayerPrefs.SetFloat("saniye",(float) 0);
+			PlayerPrefs.SetFloat("saniye",0);
 		}
 		if ( !PlayerPrefs.HasKey("dakika") )
 		{
-			PlayerPrefs.SetInt("dakika",(int) 0);
+			PlayerPrefs.SetInt("dakika",0);
 		}
 		if ( !PlayerPrefs.HasKey("saat") )
 		{
-			PlayerPrefs.SetInt("saat",(int) 0);
+			PlayerPrefs.SetInt("saat",0);
 		}
 		if ( this.zaman )
 		{
-			GameObject clone = (GameObject) MonoBehaviour.Instantiate(zamanprefab, this.transform.position, this.transform.rotation);
+			MonoBehaviour.Instantiate(zamanprefab, this.transform.position, this.transform.rotation);
 			this.zaman = false;
 		}
 		if ( !PlayerPrefs.HasKey("otovites") )
 		{
-			PlayerPrefs.SetInt("otovites",(int) 0);
+			PlayerPrefs.SetInt("otovites",0);
 		}
 		if ( !PlayerPrefs.HasKey("sensor") )
 		{
-			PlayerPrefs.SetInt("sensor",(int) 0);
+			PlayerPrefs.SetInt("sensor",0);
 		}
 		if ( !PlayerPrefs.HasKey("sound") )
 		{
-			PlayerPrefs.SetInt("sound",(int) 0);
+			PlayerPrefs.SetInt("sound",0);
 		}
 		if ( PlayerPrefs.GetInt("sound") == 0 )
 		{
@@ -149,25 +149,25 @@ public class EventCaller : MonoBehaviour
 		}
 		// Time.timeScale is global and survives scene loads, so a pause left at 0 in the level
 		// scene would freeze the menu.
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		EventCaller.levelFlag = false;
 		EventCaller.renkbool = false;
 		// The flag is cleared by whichever block runs first, so "oyunagiris" moves one step per
 		// Start (0→1, 1→2, 2→0), and only while birdaha is false.
 		if ( PlayerPrefs.GetInt("oyunagiris") == 0 && !this.birdaha && this.birdahayardim )
 		{
-			PlayerPrefs.SetInt("oyunagiris",(int) 1);
+			PlayerPrefs.SetInt("oyunagiris",1);
 			this.birdahayardim = false;
 		}
 		if ( PlayerPrefs.GetInt("oyunagiris") == 1 && !this.birdaha && this.birdahayardim )
 		{
-			PlayerPrefs.SetInt("oyunagiris",(int) 2);
+			PlayerPrefs.SetInt("oyunagiris",2);
 			this.birdahayardim = false;
 		}
 		if ( PlayerPrefs.GetInt("oyunagiris") == 2 && !this.birdaha && this.birdahayardim )
 		{
 			this.birdahayardim = false;
-			PlayerPrefs.SetInt("oyunagiris",(int) 0);
+			PlayerPrefs.SetInt("oyunagiris",0);
 		}
 	}
 	
@@ -178,9 +178,8 @@ public class EventCaller : MonoBehaviour
 	
 	public virtual  void  Update ()
 	{
-		// Integer division truncates before Floor sees the value: 7 cups gives 700/240 = 2, and
-		// 240 cups gives 100.
-		this.percentCount = (int) System.Math.Floor((double) (LevelAlma.toplamkupasayi * 100 / 240));
+		// Integer division truncates: 7 cups gives 700/240 = 2, and 240 cups gives 100.
+		this.percentCount = LevelAlma.toplamkupasayi * 100 / 240;
 		this.percentText.text = "%" + this.percentCount;
 		this.topkupa.text = LevelAlma.toplamkupasayi + "/240";
 		// Only the seconds are rounded, so 59.6 stored seconds shows as 60.
@@ -230,16 +229,12 @@ public class EventCaller : MonoBehaviour
 	
 	public virtual  void  OnSoundToggled ()
 	{
-		int ases = 0;
-		ases = (int) ((this.soundcheck.isOn) ? 1 : 0);
-		PlayerPrefs.SetInt("sound",ases);
+		PlayerPrefs.SetInt("sound",this.soundcheck.isOn ? 1 : 0);
 	}
 	
 	public virtual  void  otovites ()
 	{
-		int value = (int) 0;
-		value = (int) ((!this.otocheck.isOn) ? 0 : 1);
-		PlayerPrefs.SetInt("otovites",value);
+		PlayerPrefs.SetInt("otovites",this.otocheck.isOn ? 1 : 0);
 	}
 	
 	public virtual  void  birdahagosterme ()
@@ -251,12 +246,12 @@ public class EventCaller : MonoBehaviour
 			if ( !this.birdaha )
 			{
 				this.birdaha = true;
-				PlayerPrefs.SetInt("birdaha",(int) 1);
+				PlayerPrefs.SetInt("birdaha",1);
 			}
 			else
 			{
 				this.birdaha = false;
-				PlayerPrefs.SetInt("birdaha",(int) 0);
+				PlayerPrefs.SetInt("birdaha",0);
 			}
 		}
 	}

@@ -23,7 +23,7 @@ public class EventCallerOtopark : MonoBehaviour
 	
 	public Transform[] loadingscreenhints;
 	
-	public int loadint = (int) 0;
+	public int loadint = 0;
 	
 	public GameObject sagsolbut;
 	
@@ -40,7 +40,7 @@ public class EventCallerOtopark : MonoBehaviour
 		{
 			this.sagsolbut.SetActive(false);
 		}
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		SmoothFollow.c1 = true;
 		// u stays false until 0.1 s after start, so UpdateCameraState cannot switch the camera
 		// before then.
@@ -53,7 +53,7 @@ public class EventCallerOtopark : MonoBehaviour
 		{
 			this.fites.SetActive(false);
 		}
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 	}
 	
 	public virtual  void  Update ()
@@ -100,12 +100,12 @@ public class EventCallerOtopark : MonoBehaviour
 	
 	public virtual  void  Pause ()
 	{
-		Time.timeScale = (float) 0;
+		Time.timeScale = 0;
 	}
 	
 	public virtual  void  Resume ()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 	}
 	
 	public virtual  void  LoadingScreen ()
@@ -158,11 +158,11 @@ public class EventCallerOtopark : MonoBehaviour
 		}
 		// The "reklam" counter cycles 0, 1, 2 and wraps at 3. A missing key reads 0, so the first
 		// call stores 1.
-		int adCounter = (int) PlayerPrefs.GetInt("reklam");
+		int adCounter = PlayerPrefs.GetInt("reklam");
 		adCounter++;
 		if ( adCounter == 3 )
 		{
-			adCounter = (int) 0;
+			adCounter = 0;
 		}
 		PlayerPrefs.SetInt("reklam",adCounter);
 		if ( Parkur.pb == false )
@@ -173,7 +173,7 @@ public class EventCallerOtopark : MonoBehaviour
 	
 	public virtual  void  Level ()
 	{
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		// Only advances the static index. No scene is loaded here.
 		LevelEditor.levelIndex = LevelEditor.levelIndex + 1;
 	}

@@ -17,14 +17,14 @@ public class LevelAlma : MonoBehaviour
 	
 	public Sprite[] kuplar;
 	
-	public int firstCount = (int) 0;
+	public int firstCount = 0;
 	
-	public int secondCount = (int) 0;
+	public int secondCount = 0;
 	
-	public int thirdCount = (int) 0;
+	public int thirdCount = 0;
 	
-	public int firstGroup = (int) 0;
-	public int secondGroup = (int) 0;
+	public int firstGroup = 0;
+	public int secondGroup = 0;
 	
 	public Image[] spriteImages;
 	public Image[] kupalar;
@@ -42,10 +42,10 @@ public class LevelAlma : MonoBehaviour
 	
 	[System.NonSerialized]
 	public static  int toplamkupasayi;
-	public int toplamkupa = (int) 0;
+	public int toplamkupa = 0;
 	
-	public int toplamkupao = (int) 0;
-	public int toplamkupap = (int) 0;
+	public int toplamkupao = 0;
+	public int toplamkupap = 0;
 	
 	[System.NonSerialized]
 	public static  bool kupabool =false;
@@ -65,19 +65,19 @@ public class LevelAlma : MonoBehaviour
 	[System.NonSerialized]
 	public static  int secondIndex;
 	
-	public int firstOffset = (int) 0;
-	public int secondOffset = (int) 0;
+	public int firstOffset = 0;
+	public int secondOffset = 0;
 	
 	public virtual  void  Start ()
 	{
 		// -1 means no level done. Displayed numbers and unlocked ranges add 1 to it.
 		if ( !PlayerPrefs.HasKey("parkur1") )
 		{
-			PlayerPrefs.SetInt("parkur1",(int) -1);
+			PlayerPrefs.SetInt("parkur1",-1);
 		}
 		if ( !PlayerPrefs.HasKey("parkc") )
 		{
-			PlayerPrefs.SetInt("parkc",(int) -1);
+			PlayerPrefs.SetInt("parkc",-1);
 		}
 		// Saved cup arrays replace the inspector values only when the matching timer key is above
 		// 0.
@@ -89,15 +89,14 @@ public class LevelAlma : MonoBehaviour
 		{
 			this.kupasayisip = PlayerPrefsX.GetIntArray("kupamenusyp");
 		}
-		this.firstCount = (int) 1;
-		this.secondCount = (int) 1;
+		this.firstCount = 1;
+		this.secondCount = 1;
 		if ( !PlayerPrefs.HasKey("deac") )
 		{
-			PlayerPrefs.SetInt("deac",(int) 0);
+			PlayerPrefs.SetInt("deac",0);
 		}
 		Parkur.pb = false;
-		var i = (int) 0;
-		for ( ; i < kupalar.Length; i++ )
+		for ( var i = 0; i < kupalar.Length; i++ )
 		{
 			Color cupColor = this.kupalar[i].color;
 			cupColor.a = 0;
@@ -107,7 +106,7 @@ public class LevelAlma : MonoBehaviour
 		{
 			// kupasayisio and kupasayisip are indexed by b, so both must be at least as long as
 			// spriteImages.
-			for ( var b = (int) 0; b < spriteImages.Length; b++ )
+			for ( var b = 0; b < spriteImages.Length; b++ )
 			{
 				spriteImages[b].sprite = sprites[2];
 				spriteImages[0].sprite = sprites[3];
@@ -126,9 +125,8 @@ public class LevelAlma : MonoBehaviour
 	
 	public virtual  void  parkur ()
 	{
-		var i = (int) 0;
 		// Assumes spriteImages and kupalar each hold at least 40 entries.
-		for ( ; i < 40; i++ )
+		for ( var i = 0; i < 40; i++ )
 		{
 			spriteImages[i].sprite = sprites[0];
 			Color hiddenColor = this.kupalar[i].color;
@@ -138,7 +136,7 @@ public class LevelAlma : MonoBehaviour
 		spriteImages[0].sprite = sprites[1];
 		// Shows entries 0 through parkur1+1. For example, -1 shows only entry 0 and 4 shows 0..5.
 		// Each kupasayisip value indexes kuplar, so it must be within kuplar's length.
-		for ( var b = (int) 0; b <= PlayerPrefs.GetInt("parkur1") + 1; b++ )
+		for ( var b = 0; b <= PlayerPrefs.GetInt("parkur1") + 1; b++ )
 		{
 			spriteImages[b].sprite = sprites[1];
 			this.kupalar[b].sprite = this.kuplar[kupasayisip[b]];
@@ -150,8 +148,7 @@ public class LevelAlma : MonoBehaviour
 	
 	public virtual  void  normal ()
 	{
-		var i = (int) 0;
-		for ( ; i < 40; i++ )
+		for ( var i = 0; i < 40; i++ )
 		{
 			spriteImages[i].sprite = sprites[0];
 			Color hiddenColor = this.kupalar[i].color;
@@ -160,7 +157,7 @@ public class LevelAlma : MonoBehaviour
 		}
 		spriteImages[0].sprite = sprites[3];
 		// Same rule as parkur, driven by "parkc" and kupasayisio.
-		for ( var b = (int) 0; b <= PlayerPrefs.GetInt("parkc") + 1; b++ )
+		for ( var b = 0; b <= PlayerPrefs.GetInt("parkc") + 1; b++ )
 		{
 			spriteImages[b].sprite = sprites[3];
 			this.kupalar[b].sprite = this.kuplar[kupasayisio[b]];

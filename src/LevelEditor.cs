@@ -58,16 +58,15 @@ public class LevelEditor : MonoBehaviour
 		{
 			this.katyr.SetActive(true);
 		}
-		var level = (int) 0;
 		// Every level is disabled first, so only the selected one ends up active.
-		for ( ; level < leveller.Length; level++ )
+		for ( var level = 0; level < leveller.Length; level++ )
 		{
 			this.leveller[level].gameObject.SetActive(false);
 		}
 		if ( !Parkur.pb )
 		{
 			// selectedLevel indexes leveller directly and must be below its length.
-			LevelEditor.levelIndex = (int) MenuLevelEditor.selectedLevel;
+			LevelEditor.levelIndex = MenuLevelEditor.selectedLevel;
 			this.leveller[LevelEditor.levelIndex].gameObject.SetActive(true);
 			LevelEditor.currentLevelCount = LevelEditor.levelIndex;
 			this.currentcar = this.cars[CarSpawner.selectedCarIndex];
@@ -93,9 +92,9 @@ public class LevelEditor : MonoBehaviour
 			// appears in several arrays, the later group's label wins.
 			if ( this.katyardim.text != "1" )
 			{
-				for ( var cc = (int) 0; cc < this.birincikat.Length; cc++ )
+				for ( var i = 0; i < this.birincikat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.birincikat[cc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.birincikat[i] )
 					{
 						this.katyardim.text = "1";
 					}
@@ -103,9 +102,9 @@ public class LevelEditor : MonoBehaviour
 			}
 			if ( this.katyardim.text != "2" )
 			{
-				for ( var ccc = (int) 0; ccc < this.ikincikat.Length; ccc++ )
+				for ( var i = 0; i < this.ikincikat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.ikincikat[ccc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.ikincikat[i] )
 					{
 						this.katyardim.text = "2";
 					}
@@ -113,9 +112,9 @@ public class LevelEditor : MonoBehaviour
 			}
 			if ( this.katyardim.text != "3" )
 			{
-				for ( var cccc = (int) 0; cccc < this.ucuncukat.Length; cccc++ )
+				for ( var i = 0; i < this.ucuncukat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.ucuncukat[cccc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.ucuncukat[i] )
 					{
 						this.katyardim.text = "3";
 					}
@@ -174,8 +173,7 @@ public class LevelEditor : MonoBehaviour
 		{
 			return;
 		}
-		var i = (int) 0;
-		for ( ; i < this.leveller.Length; i++ )
+		for ( var i = 0; i < this.leveller.Length; i++ )
 		{
 			this.leveller[i].gameObject.SetActive(false);
 		}
@@ -188,14 +186,14 @@ public class LevelEditor : MonoBehaviour
 		FrontSensorTrigger.sensoron = false;
 		PSArka.sensorarka = false;
 		ParkManager.parketti = false;
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		if ( !Parkur.pb )
 		{
 			if ( this.katyardim.text != "1" )
 			{
-				for ( var cc = (int) 0; cc < this.birincikat.Length; cc++ )
+				for ( var i = 0; i < this.birincikat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.birincikat[cc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.birincikat[i] )
 					{
 						this.katyardim.text = "1";
 					}
@@ -203,9 +201,9 @@ public class LevelEditor : MonoBehaviour
 			}
 			if ( this.katyardim.text != "2" )
 			{
-				for ( var ccc = (int) 0; ccc < this.ikincikat.Length; ccc++ )
+				for ( var i = 0; i < this.ikincikat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.ikincikat[ccc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.ikincikat[i] )
 					{
 						this.katyardim.text = "2";
 					}
@@ -213,9 +211,9 @@ public class LevelEditor : MonoBehaviour
 			}
 			if ( this.katyardim.text != "3" )
 			{
-				for ( var cccc = (int) 0; cccc < this.ucuncukat.Length; cccc++ )
+				for ( var i = 0; i < this.ucuncukat.Length; i++ )
 				{
-					if ( MenuLevelEditor.selectedLevel + 1 == this.ucuncukat[cccc] )
+					if ( MenuLevelEditor.selectedLevel + 1 == this.ucuncukat[i] )
 					{
 						this.katyardim.text = "3";
 					}

@@ -16,25 +16,25 @@ public class Menu : MonoBehaviour
 	/// </summary>
 	public virtual  void  Start ()
 	{
-		this.AnimatorAnaMenu.speed = (float) 0;
-		this.AnimatorHaritaSecme.speed = (float) 0;
+		this.AnimatorAnaMenu.speed = 0;
+		this.AnimatorHaritaSecme.speed = 0;
 	}
 	
 	public virtual  void  Update ()
 	{
-		RaycastHit hit = new RaycastHit();
+		RaycastHit hit;
 		Ray touch = Camera.main.ScreenPointToRay(Input.mousePosition);
 		// Casts up to 10000 units from the main camera through the pointer, so only objects with
 		// colliders respond.
-		if ( Physics.Raycast(touch, out hit, (float) 10000) )
+		if ( Physics.Raycast(touch, out hit, 10000) )
 		{
 			if ( Input.GetMouseButtonUp(0) )
 			{
 				if ( hit.transform.name == "Oyna" )
 				{
 					print("a");
-					this.AnimatorAnaMenu.speed = (float) 1;
-					this.AnimatorHaritaSecme.speed = (float) 1;
+					this.AnimatorAnaMenu.speed = 1;
+					this.AnimatorHaritaSecme.speed = 1;
 				}
 			}
 		}

@@ -8,7 +8,7 @@ using UnityEngine;
 public class MenuLevelEditor : MonoBehaviour
 {
 	[System.NonSerialized]
-	public static  int selectedLevel = (int) 0;
+	public static  int selectedLevel = 0;
 	
 	public Camera camgui;
 	
@@ -21,7 +21,7 @@ public class MenuLevelEditor : MonoBehaviour
 		this.jk = false;
 		if ( !PlayerPrefs.HasKey("level") )
 		{
-			PlayerPrefs.SetInt("level",(int) 0);
+			PlayerPrefs.SetInt("level",0);
 		}
 	}
 	
@@ -46,7 +46,7 @@ public class MenuLevelEditor : MonoBehaviour
 				return;
 			}
 		}
-		MenuLevelEditor.selectedLevel = (int) z;
+		MenuLevelEditor.selectedLevel = z;
 		EventCaller.selected = true;
 	}
 }

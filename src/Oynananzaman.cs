@@ -7,13 +7,13 @@ using UnityEngine;
 [System.Serializable]
 public class Oynananzaman : MonoBehaviour
 {
-	public float saniye = (float) 0;
+	public float saniye = 0;
 	
-	public int dakika = (int) 0;
+	public int dakika = 0;
 	
-	public int saat = (int) 0;
+	public int saat = 0;
 	
-	public float toplamzaman = (int) 0;
+	public float toplamzaman = 0;
 	
 	public bool saniyeasim;
 	
@@ -22,8 +22,8 @@ public class Oynananzaman : MonoBehaviour
 	public virtual  void  Start ()
 	{
 		this.saniye = PlayerPrefs.GetFloat("saniye");
-		this.dakika = (int) PlayerPrefs.GetInt("dakika");
-		this.saat = (int) PlayerPrefs.GetInt("saat");
+		this.dakika = PlayerPrefs.GetInt("dakika");
+		this.saat = PlayerPrefs.GetInt("saat");
 	}
 	
 	/// <summary>
@@ -40,22 +40,22 @@ public class Oynananzaman : MonoBehaviour
 		if ( this.saniye >= 60 )
 		{
 			// The overshoot is dropped on rollover: 60.02 seconds becomes 0, not 0.02.
-			this.saniye = (int) 0;
+			this.saniye = 0;
 			this.saniyeasim = true;
 		}
 		if ( this.saniyeasim )
 		{
-			this.dakika = (int) this.dakika + 1;
+			this.dakika = this.dakika + 1;
 			this.saniyeasim = false;
 		}
 		if ( this.dakika >= 60 )
 		{
-			this.dakika = (int) 0;
+			this.dakika = 0;
 			this.dakikaasim = true;
 		}
 		if ( this.dakikaasim )
 		{
-			this.saat = (int) this.saat + 1;
+			this.saat = this.saat + 1;
 			this.dakikaasim = false;
 		}
 	}

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class Parasist : MonoBehaviour
 {
 	[System.NonSerialized]
-	public static  int para = (int) 0;
+	public static  int para = 0;
 	
 	public Text paralabel;
 	
@@ -17,7 +17,7 @@ public class Parasist : MonoBehaviour
 	{
 		if ( !PlayerPrefs.HasKey("para") )
 		{
-			PlayerPrefs.SetInt("para",(int) 0);
+			PlayerPrefs.SetInt("para",0);
 		}
 		Parasist.para = PlayerPrefs.GetInt("para");
 	}

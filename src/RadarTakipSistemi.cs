@@ -16,26 +16,18 @@ public class RadarTakipSistemi : MonoBehaviour {
 	void Update () {
 
 
-        float s1, s2, s3;
-
         // Copies only x, z and yaw from the car, keeping the radar's own height and tilt so it
         // stays above the car.
-        s1 = target.transform.position.x;
-        Vector3 v1=new Vector3();
-        v1 = transform.position;
-        v1.x = s1;
+        Vector3 v1 = transform.position;
+        v1.x = target.transform.position.x;
         transform.position = v1;
 
-        s2 = target.transform.position.z;
-        Vector3 v2=new Vector3();
-        v2=transform.position;
-        v2.z= s2;
+        Vector3 v2 = transform.position;
+        v2.z = target.transform.position.z;
         transform.position = v2;
 
-        s3 = target.transform.eulerAngles.y;
-        Vector3 v3= new Vector3();
-        v3 = transform.eulerAngles;
-        v3.y = s3;
+        Vector3 v3 = transform.eulerAngles;
+        v3.y = target.transform.eulerAngles.y;
         transform.eulerAngles = v3;
 
 	}
