@@ -29,9 +29,9 @@ public class CarSelector : MonoBehaviour
         cars[carIndex].SetActive(true);
     }
 
-    public void CarSelect(int z)
+    public void CarSelect(int direction)
     {
-        carIndex += z;
+        carIndex += direction;
 
         // With two cars the index wraps: 0 - 1 gives 1 and 1 + 1 gives 0.
         if (carIndex > 1)

@@ -31,7 +31,7 @@ public class Carscript : MonoBehaviour
     public bool yontuslu;
 
     public Animation bitisanim;
-    GameObject btsa;
+    GameObject tamamekran;
 
 
 
@@ -188,9 +188,9 @@ public class Carscript : MonoBehaviour
         }
 
         // Requires an object tagged "tamamekran" carrying an Animation.
-        btsa = GameObject.FindGameObjectWithTag("tamamekran");
+        tamamekran = GameObject.FindGameObjectWithTag("tamamekran");
 
-         bitisanim = (Animation)btsa.GetComponent(typeof(Animation));
+         bitisanim = (Animation)tamamekran.GetComponent(typeof(Animation));
 
          // Park detection stays off for the first second so a car spawned between the sensors does
          // not finish at once.

@@ -261,9 +261,9 @@ public class EventCaller : MonoBehaviour
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.alnevan.crazyrockets");
 	}
 	
-	public virtual  void  parkurs (bool  pbs)
+	public virtual  void  parkurs (bool  parkurMode)
 	{
-		Parkur.pb = pbs;
+		Parkur.pb = parkurMode;
 	}
 	
 	public virtual  void  CamActive ()

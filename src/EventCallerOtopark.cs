@@ -27,7 +27,7 @@ public class EventCallerOtopark : MonoBehaviour
 	
 	public GameObject sagsolbut;
 	
-	private bool u;
+	private bool canSwitchCamera;
 	
 	public virtual  void  Start ()
 	{
@@ -42,8 +42,8 @@ public class EventCallerOtopark : MonoBehaviour
 		}
 		Time.timeScale = 1;
 		SmoothFollow.c1 = true;
-		// u stays false until 0.1 s after start, so UpdateCameraState cannot switch the camera
-		// before then.
+		// canSwitchCamera stays false until 0.1 s after start, so UpdateCameraState cannot switch
+		// the camera before then.
 		this.StartCoroutine_Auto(this.WaitBeforeMove());
 		if ( PlayerPrefs.GetInt("otovites") == 0 )
 		{
@@ -63,37 +63,37 @@ public class EventCallerOtopark : MonoBehaviour
 	public virtual  IEnumerator WaitBeforeMove ()
 	{
 		yield return new WaitForSeconds(0.1f);
-		this.u = true;
+		this.canSwitchCamera = true;
 	}
 	
 	/// <summary>
-	/// Cycles c1→c2→c3→c1, one step per call. Each block clears u, so later blocks in the same call
-	/// are skipped. WaitForSeconds runs on scaled time, so no step happens while paused.
+	/// Cycles c1→c2→c3→c1, one step per call. Each block clears canSwitchCamera, so later blocks in
+	/// the same call are skipped. WaitForSeconds runs on scaled time, so no step happens while paused.
 	/// </summary>
 	public virtual  void  UpdateCameraState ()
 	{
-		if ( SmoothFollow.c1 && this.u )
+		if ( SmoothFollow.c1 && this.canSwitchCamera )
 		{
 			SmoothFollow.c2 = true;
 			SmoothFollow.c3 = false;
 			SmoothFollow.c1 = false;
-			this.u = false;
+			this.canSwitchCamera = false;
 			this.StartCoroutine_Auto(this.WaitBeforeMove());
 		}
-		if ( SmoothFollow.c2 && this.u )
+		if ( SmoothFollow.c2 && this.canSwitchCamera )
 		{
 			SmoothFollow.c3 = true;
 			SmoothFollow.c1 = false;
 			SmoothFollow.c2 = false;
-			this.u = false;
+			this.canSwitchCamera = false;
 			this.StartCoroutine_Auto(this.WaitBeforeMove());
 		}
-		if ( SmoothFollow.c3 && this.u )
+		if ( SmoothFollow.c3 && this.canSwitchCamera )
 		{
 			SmoothFollow.c1 = true;
 			SmoothFollow.c2 = false;
 			SmoothFollow.c3 = false;
-			this.u = false;
+			this.canSwitchCamera = false;
 			this.StartCoroutine_Auto(this.WaitBeforeMove());
 		}
 	}

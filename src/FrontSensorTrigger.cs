@@ -27,9 +27,9 @@ public class FrontSensorTrigger : MonoBehaviour
 		}
 	}
 	
-	public virtual  void  OnTriggerExit (Collider trigger1)
+	public virtual  void  OnTriggerExit (Collider trigger)
 	{
-		if ( trigger1.gameObject.tag == "sensoron" )
+		if ( trigger.gameObject.tag == "sensoron" )
 		{
 			FrontSensorTrigger.sensoron = false;
 		}

@@ -26,27 +26,27 @@ public class MenuLevelEditor : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Rejects z beyond one past the last finished level of the active mode. For example, parkc = 2
+	/// Rejects level beyond one past the last finished level of the active mode. For example, parkc = 2
 	/// allows 0..3. An accepted pick raises selected, which EventCaller.Update turns into a scene
 	/// load.
 	/// </summary>
-	public virtual  void  getlevel (int z)
+	public virtual  void  getlevel (int level)
 	{
 		if ( Parkur.pb )
 		{
-			if ( z > PlayerPrefs.GetInt("parkur1") + 1 )
+			if ( level > PlayerPrefs.GetInt("parkur1") + 1 )
 			{
 				return;
 			}
 		}
 		if ( !Parkur.pb )
 		{
-			if ( z > PlayerPrefs.GetInt("parkc") + 1 )
+			if ( level > PlayerPrefs.GetInt("parkc") + 1 )
 			{
 				return;
 			}
 		}
-		MenuLevelEditor.selectedLevel = z;
+		MenuLevelEditor.selectedLevel = level;
 		EventCaller.selected = true;
 	}
 }

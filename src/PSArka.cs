@@ -27,9 +27,9 @@ public class PSArka : MonoBehaviour
 		}
 	}
 	
-	public virtual  void  OnTriggerExit (Collider trigger1)
+	public virtual  void  OnTriggerExit (Collider trigger)
 	{
-		if ( trigger1.gameObject.tag == "sensorarka" )
+		if ( trigger.gameObject.tag == "sensorarka" )
 		{
 			PSArka.sensorarka = false;
 		}

@@ -10,12 +10,12 @@ public class ParkManager : MonoBehaviour {
     public static Rigidbody car;
     public static bool parketti;
 
-    private bool z;
+    private bool completeShown;
 	
 	void Start ()
     {
         
-        z = false;
+        completeShown = false;
         parketti = false;
     }
 
@@ -24,8 +24,8 @@ public class ParkManager : MonoBehaviour {
         if (FrontSensorTrigger.sensoron && PSArka.sensorarka)
         {
             // Fires once per park: Time.timeScale is set to 0 below and both flags latch true, so
-            // later frames skip this block until xz clears z and Start resets parketti.
-            if (car.velocity.magnitude < 0.1f && parketti==false && z==false)
+            // later frames skip this block until xz clears completeShown and Start resets parketti.
+            if (car.velocity.magnitude < 0.1f && parketti==false && completeShown==false)
             {
                 anim.SetTrigger("bitis1");
                 if (PlayerPrefs.GetInt("lan") == 0)
@@ -44,7 +44,7 @@ public class ParkManager : MonoBehaviour {
                 // on scaled time.
                 Time.timeScale = 0;
                 parketti = true;
-                z = true;
+                completeShown = true;
             }
 
         }
@@ -52,7 +52,7 @@ public class ParkManager : MonoBehaviour {
 
     public void xz()
     {
-        z = false;
+        completeShown = false;
     }
 
    

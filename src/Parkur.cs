@@ -17,11 +17,11 @@ public class Parkur : MonoBehaviour {
     public Transform bg, carp;
     public static bool pb, canbit;
 
-    bool cpb;
+    bool shieldCheckReady;
 
     void Start()
     {
-        cpb = false;
+        shieldCheckReady = false;
         canbit = false;
         arabacan.fillAmount = 1;
         if (pb)
@@ -40,16 +40,16 @@ public class Parkur : MonoBehaviour {
         {
             parkurlar[i].gameObject.SetActive(false);
         }
-        StartCoroutine(cpba());
+        StartCoroutine(EnableShieldCheck());
         if (pb)
         {
             g = MenuLevelEditor.selectedLevel;
         }
     }
-    IEnumerator cpba()
+    IEnumerator EnableShieldCheck()
     {
         yield return new WaitForSeconds(0.5f);
-        cpb = true;
+        shieldCheckReady = true;
     }
     public void NextLevel()
     {
@@ -72,10 +72,10 @@ public class Parkur : MonoBehaviour {
             parkurlar[g].gameObject.SetActive(true);
             arabacan.enabled = true;
             arabacan.fillAmount = arabafilled;
-            // cpb stays false for the first 0.5 s, so the failure screen cannot fire before the
-            // fill has been set from the full timer; it is cleared again after firing so the
+            // shieldCheckReady stays false for the first 0.5 s, so the failure screen cannot fire
+            // before the fill has been set from the full timer; it is cleared again after firing so the
             // trigger runs once.
-            if (arabacan.fillAmount == 0 && cpb)
+            if (arabacan.fillAmount == 0 && shieldCheckReady)
             {
                 canbit = true;
 
@@ -90,7 +90,7 @@ public class Parkur : MonoBehaviour {
                 nextrest[0].SetActive(false);
                 nextrest[1].SetActive(true);
                 animt.SetTrigger("bitis1");
-                cpb = false;
+                shieldCheckReady = false;
             }
             else
             {

@@ -14,24 +14,24 @@ public class Parkurcan : MonoBehaviour {
     /// Enter and Stay both set pdok, and only Exit clears it; with several such obstacles, leaving
     /// any one clears the static flag for all.
     /// </summary>
-    void OnCollisionEnter(Collision col)
+    void OnCollisionEnter(Collision collision)
     {
-        if (col.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             pdok = true;
         }
     }
 
-    void OnCollisionStay(Collision col1)
+    void OnCollisionStay(Collision collision)
     {
-        if (col1.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             pdok = true;
         }
     }
-    void OnCollisionExit(Collision col2)
+    void OnCollisionExit(Collision collision)
     {
-        if (col2.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             pdok = false;
         }

@@ -25,10 +25,10 @@ public class Renk : MonoBehaviour {
 	
 	}
 
-    public void renk(int rk)
+    public void renk(int colorIndex)
     {
-        PlayerPrefs.SetInt("renkr",rk);
+        PlayerPrefs.SetInt("renkr",colorIndex);
         // Saves the choice before applying it, so the next Start restores this colour.
-        carmat[CarSelector.renkmat].SetColor("_Color", renkler[rk]);
+        carmat[CarSelector.renkmat].SetColor("_Color", renkler[colorIndex]);
     }
 }
