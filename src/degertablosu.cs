@@ -8,7 +8,7 @@ public class degertablosu : MonoBehaviour {
 	
 	public virtual void Update () {
 		// Called every frame; keeps this object across scene loads so logging continues.
-		Application.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 		print( "otopark "+PlayerPrefs.GetInt("parkc"));
 		print( "parkur "+PlayerPrefs.GetInt("parkur1"));
 		print( "pb"+Parkur.pb);

@@ -57,7 +57,6 @@ namespace UnityEngine
         public static void LoadLevel(string name) { Engine.pendingLevel = name; }
         public static void Quit() { quitting = true; }
         public static void OpenURL(string url) { Console.WriteLine(url); }
-        public static void DontDestroyOnLoad(Object target) { Object.DontDestroyOnLoad(target); }
     }
 
     /// <summary>In memory; a getter gives its default when the key is missing or of another type.</summary>
